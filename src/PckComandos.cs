@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -101,10 +102,10 @@ namespace WindowsFormsApp1.Resources
             // Verificando se o arquivo cyrolin.exe esta no mesmo diretorio que o executavel da aplicação
             string caminhoAtual = Environment.CurrentDirectory;
             DirectoryInfo dirInfo = new DirectoryInfo(caminhoAtual);
-            FileInfo cyrolin = new FileInfo(dirInfo.FullName + @"\kash.exe");
+            FileInfo cyrolin = new FileInfo(dirInfo.FullName + @"\cyrolin.exe");
 
             // URL onde você quer baixar o arquivo
-            string url = "https://downloads.example/tools/cyrolin.exe";
+            string url = ConfigurationManager.AppSettings["urlDescompactador"];
 
             // Caminho completo para salvar o arquivo no disco local
             string pathArquivoParaSalvar = cyrolin.FullName;
