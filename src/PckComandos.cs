@@ -79,6 +79,7 @@ namespace WindowsFormsApp1.Resources
             catch (IOException ex)
             {
                 Console.WriteLine(ex.ToString());
+                MessageBox.Show("Problema ao mudar o arquivo: " + ex.Message);
             }
         }
 
@@ -127,6 +128,7 @@ namespace WindowsFormsApp1.Resources
                 {
                     // Tratando quaisquer exceções que possam ocorrer durante o download
                     Console.WriteLine("Ocorreu um erro durante o download: " + ex.Message);
+                    MessageBox.Show("Ocorreu um erro durante o download: " + ex.Message);
                 }
             }
         }
