@@ -56,7 +56,7 @@ namespace WindowsFormsApp1.Resources
             DirectoryInfo dirInfoCaminhoAtual = new DirectoryInfo(caminhoAtual);
             DirectoryInfo parent = dirInfoCaminhoAtual.Parent;
             string caminho = Path.Combine(parent.FullName, "config\\element\\version.sw");
-            FileInfo dirAntigoHistoryWnd = new FileInfo(@caminho);
+            FileInfo dirAntigoHistoryWnd = new FileInfo(caminho);
 
             try
             {
@@ -138,7 +138,7 @@ namespace WindowsFormsApp1.Resources
             string caminho = Environment.CurrentDirectory;
             DirectoryInfo dirInfoCyrolin = new DirectoryInfo(caminho);
             String caminhoArquivoRar = Path.Combine(dirInfoCyrolin.FullName, "ArquivosCyroLin.cyrolin");
-            FileInfo arquivoPckComp = new FileInfo(@caminhoArquivoRar);
+            FileInfo arquivoPckComp = new FileInfo(caminhoArquivoRar);
 
             string caminhoDiretorioAtual = System.Environment.CurrentDirectory;
 
@@ -163,8 +163,8 @@ namespace WindowsFormsApp1.Resources
                 string caminhoArquivoInterface = Path.Combine(interfacesPath, @"interfaces.pck.files\interfaces");
                 string caminhoArquivoSurfaces = Path.Combine(interfacesPath, @"surfaces.pck.files\surfaces");
                 //Move Diretorios
-                Directory.Move(caminhoArquivoInterface, Path.Combine(dirInfoCyrolin.FullName, dirInfoCyrolin.FullName, "interfaces"));
-                Directory.Move(caminhoArquivoSurfaces, Path.Combine(dirInfoCyrolin.FullName, dirInfoCyrolin.FullName,"surfaces"));
+                Directory.Move(caminhoArquivoInterface, Path.Combine(dirInfoCyrolin.FullName, "interfaces"));
+                Directory.Move(caminhoArquivoSurfaces, Path.Combine(dirInfoCyrolin.FullName, "surfaces"));
                 form.mudarBarra(70);
 
                 // Se o backup existir, deleta ele
@@ -205,7 +205,7 @@ namespace WindowsFormsApp1.Resources
             string caminho = Environment.CurrentDirectory;
             DirectoryInfo dirInfoCyrolin = new DirectoryInfo(caminho);
             String caminhoArquivoRar = Path.Combine(dirInfoCyrolin.FullName, "ArquivosCyroLin.cyrolin");
-            FileInfo arquivoPckComp = new FileInfo(@caminhoArquivoRar);
+            FileInfo arquivoPckComp = new FileInfo(caminhoArquivoRar);
 
             string caminhoDiretorioAtual = System.Environment.CurrentDirectory;
 
