@@ -85,16 +85,14 @@ namespace WindowsFormsApp1.Resources
 
         public void verificarArquivos(string nomeArquivo, PwInterfaces form)
         {
-            string arquivoParaVer = nomeArquivo;
-
-            if (File.Exists(arquivoParaVer))
+            if (File.Exists(nomeArquivo))
             {
                 form.mudarLogInstalacao("Verificando arquivos...");
                 return;
             }
             else
             {
-                form.mudarLogInstalacao(arquivoParaVer + " não encontrado!");
+                form.mudarLogInstalacao(nomeArquivo + " não encontrado!");
             }
         }
 
