@@ -56,17 +56,17 @@ namespace WindowsFormsApp1.Resources
             DirectoryInfo dirInfoCaminhoAtual = new DirectoryInfo(caminhoAtual);
             DirectoryInfo parent = dirInfoCaminhoAtual.Parent;
             string caminho = Path.Combine(parent.FullName, "config\\element\\version.sw");
-            FileInfo dirAntigoHistoryWnd = new FileInfo(caminho);
+            FileInfo arquivoVersao = new FileInfo(caminho);
 
             try
             {
-                if (dirAntigoHistoryWnd.Exists)
+                if (arquivoVersao.Exists)
                 {
                     // lê o conteúdo do arquivo
-                    string file = File.ReadAllText(dirAntigoHistoryWnd.FullName);
+                    string file = File.ReadAllText(arquivoVersao.FullName);
 
                     // Escreve no arquivo
-                    File.WriteAllText(dirAntigoHistoryWnd.FullName, "80 0");
+                    File.WriteAllText(arquivoVersao.FullName, "80 0");
 
                 } 
                 else
