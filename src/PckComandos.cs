@@ -138,8 +138,6 @@ namespace WindowsFormsApp1.Resources
             String caminhoArquivoRar = Path.Combine(dirInfoCyrolin.FullName, "ArquivosCyroLin.cyrolin");
             FileInfo arquivoPckComp = new FileInfo(caminhoArquivoRar);
 
-            string caminhoDiretorioAtual = System.Environment.CurrentDirectory;
-
             if (arquivoPckComp.Exists)
             {
                 extrairArquivo("ArquivosCyroLin.cyrolin");
@@ -157,7 +155,7 @@ namespace WindowsFormsApp1.Resources
                     Directory.Delete(Path.Combine(dirInfoCyrolin.FullName, nomeArquivoSurfaces), true);
                 }
 
-                string interfacesPath = Path.Combine(caminhoDiretorioAtual, "ArquivosCyroLin.cyrolin.files");
+                string interfacesPath = Path.Combine(caminho, "ArquivosCyroLin.cyrolin.files");
                 string caminhoArquivoInterface = Path.Combine(interfacesPath, @"interfaces.pck.files\interfaces");
                 string caminhoArquivoSurfaces = Path.Combine(interfacesPath, @"surfaces.pck.files\surfaces");
                 //Move Diretorios
@@ -168,7 +166,7 @@ namespace WindowsFormsApp1.Resources
                 // Se o backup existir, deleta ele
                 if (new FileInfo(dirInfoCyrolin + @"\backup.pck").Exists)
                 {
-                    File.Delete(Path.Combine(caminhoDiretorioAtual, "backup.pck"));
+                    File.Delete(Path.Combine(caminho, "backup.pck"));
                 }
                 File.Move(dirInfoCyrolin + @"\interfaces.pck", dirInfoCyrolin + @"\backup.pck");
                 File.Copy(dirInfoCyrolin + @"\fonts.pck", dirInfoCyrolin + @"\interfaces.pck");
@@ -205,8 +203,6 @@ namespace WindowsFormsApp1.Resources
             String caminhoArquivoRar = Path.Combine(dirInfoCyrolin.FullName, "ArquivosCyroLin.cyrolin");
             FileInfo arquivoPckComp = new FileInfo(caminhoArquivoRar);
 
-            string caminhoDiretorioAtual = System.Environment.CurrentDirectory;
-
             if (arquivoPckComp.Exists)
             {
                 extrairArquivo("ArquivosCyroLin.cyrolin");
@@ -229,19 +225,19 @@ namespace WindowsFormsApp1.Resources
 
                 form.mudarBarra(50);
 
-                string interfacesPath = Path.Combine(caminhoDiretorioAtual, "ArquivosCyroLin.cyrolin.files");
+                string interfacesPath = Path.Combine(caminho, "ArquivosCyroLin.cyrolin.files");
                 string caminhoArquivoInterface = Path.Combine(interfacesPath, @"interfaces.pck.files\interfaces");
                 string caminhoArquivoSurfaces = Path.Combine(interfacesPath, @"surfaces.pck.files\surfaces");
 
-                substituirArquivos(caminhoArquivoInterface, Path.Combine(caminhoDiretorioAtual,@"interfaces.pck.files\interfaces"));
-                substituirArquivos(caminhoArquivoSurfaces, Path.Combine(caminhoDiretorioAtual, @"surfaces.pck.files\surfaces"));
+                substituirArquivos(caminhoArquivoInterface, Path.Combine(caminho,@"interfaces.pck.files\interfaces"));
+                substituirArquivos(caminhoArquivoSurfaces, Path.Combine(caminho, @"surfaces.pck.files\surfaces"));
 
                 form.mudarBarra(70);
 
                 // Se o backup existir, deleta ele
                 if (new FileInfo(dirInfoCyrolin + @"\backup.pck").Exists)
                 {
-                    File.Delete(Path.Combine(caminhoDiretorioAtual ,"backup.pck"));
+                    File.Delete(Path.Combine(caminho ,"backup.pck"));
                 }
                 File.Copy(dirInfoCyrolin + @"\interfaces.pck", dirInfoCyrolin + @"\backup.pck");
 
